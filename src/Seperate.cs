@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.UI;
+using Torlezo;
+
+internal class Seperate
+{
+    /// <summary>
+    /// The HTTP client must be initialised before Splitter fetches the main JSON.
+    /// </summary>
+    public void FinishLayer(List<BygningsdeleKeynote> output)
+    {
+        ApiHelper.InitializeClient();
+        Splitter(output);
+    }
+
+    /// <summary>
+    /// Because this is async void, FinishLayer returns before the fetch finishes. Every exception,
+    /// including a layer id missing from the data, ends in the connection-error dialog.
+    /// </summary>
+    private async void Splitter(List<BygningsdeleKeynote> output)
+    {
+        try
+        {
+            var info = await JsonFetch.LoadMainJson();
+            var finishList = new List<BygningsdeleKeynote>();
+
+            foreach (var item in output)
+            {
+                var finishSubList = new List<LayerList>();
+                // ToList takes a snapshot, which lets matching layers be removed from
+                // item.ListLayers inside this loop.
+                foreach (var u in item.ListLayers.ToList())
+                {
+                    var index = info.Data.FindIndex(a => a.id == u.Url);
+                    var cat = info.Data[index].category.name;
+                    // Layers whose database category is "Overfladebehandling" are surface finishes
+                    // and are moved out of the building part.
+                    if (cat == "Overfladebehandling")
+                    {
+                        finishSubList.Add(new LayerList
+                        {
+                            Name = u.Name,
+                            UnitThickness = u.UnitThickness,
+                            UnitArea = u.UnitArea,
+                            UnitPerimeter = u.UnitPerimeter,
+                            Reduct = u.Reduct,
+                            Url = u.Url
+                        });
+                        // The finish entry takes the category name as both its group values and
+                        // keeps the parent's type name and keynote.
+                        finishList.Add(new BygningsdeleKeynote
+                        {
+                            ListLayers = finishSubList,
+                            TName = item.TName,
+                            KoteGroup = cat,
+                            KeyN = item.KeyN,
+                            KeyGroup = cat
+                        });
+                        item.ListLayers.Remove(u);
+                    }
+                }
+            }
+        }
+        catch
+        {
+            TaskDialog.Show("FEJL",
+                "Der kunne ikke oprettes forbindelse til serveren, tjek din forbindelse. Hvis problemet opstår igen kan du kontakt Torlezo");
+        }
+    }
+}
