@@ -35,7 +35,8 @@ internal class Seperate
                     var index = info.Data.FindIndex(a => a.id == u.Url);
                     var cat = info.Data[index].category.name;
                     // Layers whose database category is "Overfladebehandling" are surface finishes
-                    // and are moved out of the building part.
+                    // and are moved out of the building part into entries of their own, which join
+                    // the output after the loop.
                     if (cat == "Overfladebehandling")
                     {
                         finishSubList.Add(new LayerList
@@ -61,6 +62,7 @@ internal class Seperate
                     }
                 }
             }
+            output.AddRange(finishList);
         }
         catch
         {

@@ -81,11 +81,12 @@ namespace Torlezo
 
         }
 
+        /// <summary>
+        /// The grid edits the caller's list directly, so saving only closes the form.
+        /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-           
-            
-
+            Close();
         }
     }
 }

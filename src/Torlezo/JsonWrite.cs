@@ -108,7 +108,7 @@ namespace Torlezo
             Guid edgeElementToConstructionId = Guid.NewGuid();
             Guid nodeConstructionId = Guid.NewGuid();
             Guid edgeConstructionProduct = Guid.NewGuid();
-            Guid edgeCategoryToConstruction = Guid.NewGuid();
+            Guid edgeCategoryToConstructionId = Guid.NewGuid();
 
             JObject nodeElement = new JObject(
                 new JProperty("Node", new JObject(
@@ -147,7 +147,7 @@ namespace Torlezo
                 new JProperty("Edge", new JArray(
                     new JObject(
                         new JProperty("CategoryToConstruction", new JObject(
-                            new JProperty("id", edgeCategoryToConstruction.ToString()),
+                            new JProperty("id", edgeCategoryToConstructionId.ToString()),
                             new JProperty("layers", new JArray(lcaList.Count))))), catCategoryId.ToString(), nodeConstructionId.ToString())));
 
             // Each edge is an array of [edge object, from id, to id]. Here the construction is the

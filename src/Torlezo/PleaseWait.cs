@@ -15,6 +15,8 @@ namespace Torlezo
     {
         private Forms.Form mSplash = null;
         private Point mLocation;
+        private Thread mThread;
+        private ManualResetEvent mShown = new ManualResetEvent(false);
         public PleaseWait(Point location)
         {
             mLocation = location;
@@ -24,6 +26,9 @@ namespace Torlezo
             // Windows Forms needs an STA thread.
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
+            mThread = t;
+            // Dispose needs the splash window, so the work starts once it is shown.
+            mShown.WaitOne();
         }
         /// <summary>
         /// The form belongs to the splash thread, so Close is marshalled there. Closing it ends
@@ -33,6 +38,7 @@ namespace Torlezo
         {
             // Make it go away
             mSplash.Invoke(new MethodInvoker(stopThread));
+            mThread.Join();
         }
 
 
@@ -46,6 +52,7 @@ namespace Torlezo
             mSplash.StartPosition = FormStartPosition.Manual;
             mSplash.Location = mLocation;
             mSplash.TopMost = true;
+            mSplash.Shown += (sender, e) => mShown.Set();
             Forms.Application.Run(mSplash);
         }
     }
