@@ -9,7 +9,7 @@ model=${2:-/tmp/torlezo-model.json}
 dotnet build "$here/../Torlezo.slnx" -v q -nologo >/dev/null
 export MONO_IOMAP=all TORLEZO_API_URL=${TORLEZO_API_URL:-http://127.0.0.1:8765/}
 python3 -m http.server 8765 --bind 127.0.0.1 --directory "$here/db" >/dev/null 2>&1 &
-trap 'kill $!' EXIT
+trap 'kill $! 2>/dev/null' EXIT
 sleep 1
 host="mono $here/Host/bin/Debug/net48/Host.exe $here/../src/bin/Debug/net48/Torlezo.addin $1 $model"
 if [ -n "$DISPLAY" ]; then $host; else xvfb-run -a $host; fi

@@ -34,7 +34,7 @@ namespace Torlezo
 
         private void FormSettingPage_Load(object sender, EventArgs e)
         {
-            dataGridView1.DataSource = Chapters;
+            dataGridView1.DataSource = new System.ComponentModel.BindingList<BeskrivelseKap>(Chapters);
             dataGridView1.Columns["Overskrift"].ReadOnly = true;
         }
 
