@@ -34,6 +34,7 @@ namespace Torlezo
 
         private void FormSettingPage_Load(object sender, EventArgs e)
         {
+            // A BindingList over the same rows lets the text cells be typed in under Mono too.
             dataGridView1.DataSource = new System.ComponentModel.BindingList<BeskrivelseKap>(Chapters);
             dataGridView1.Columns["Overskrift"].ReadOnly = true;
         }

@@ -23,9 +23,9 @@ namespace Torlezo.Tests
             {
                 Ui.Click(front, "btnLcaCat");
                 var grid = (DataGridView)Ui.Find(front, "dataGridView2");
-                var parts = (List<BygningsdeleKeynote>)grid.DataSource;
-                parts.First(x => x.TName == "Loft gips").LcaCat = "Andet";
+                grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Loft gips").Cells[2].Value = "Andet";
                 Ui.Click(front, "btnSave");
+                Assert.Empty(Ui.Find(front, "pnlContent").Controls);
                 Ui.Click(front, "btnExport");
                 var view = (ObjectListView)Ui.Find(front, "objView");
                 rows = view.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[2].Text).ToList();
