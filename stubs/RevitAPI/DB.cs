@@ -335,9 +335,9 @@ namespace Autodesk.Revit.DB
 
     public class CategorySet
     {
-        public HashSet<Category> Set { get; } = new HashSet<Category>();
+        private readonly HashSet<Category> set = new HashSet<Category>();
 
-        public bool Insert(Category category) => Set.Add(category);
+        public bool Insert(Category category) => set.Add(category);
     }
 
     public class Binding
@@ -346,15 +346,9 @@ namespace Autodesk.Revit.DB
 
     public class TypeBinding : Binding
     {
-        public TypeBinding(CategorySet categories)
-        {
-            Categories = categories;
-        }
-
-        public CategorySet Categories { get; }
     }
 
-    /// <summary>Binds a definition to every element by name; the category set is kept, not checked.</summary>
+    /// <summary>Binds a definition to every element by name, whatever the binding's categories.</summary>
     public class BindingMap
     {
         public List<Definition> Definitions { get; } = new List<Definition>();
@@ -393,7 +387,7 @@ namespace Autodesk.Revit.Creation
     {
         public CategorySet NewCategorySet() => new CategorySet();
 
-        public TypeBinding NewTypeBinding(CategorySet categories) => new TypeBinding(categories);
+        public TypeBinding NewTypeBinding(CategorySet categories) => new TypeBinding();
 
         public Options NewGeometryOptions() => new Options();
     }
