@@ -98,8 +98,9 @@ internal class GetBuildingparts
                 if (ft.FamilyName == "Foundation Slab") keyLccaProb = "Terrændæk";
                 else
                 {
-                    var exsl = ft.get_Parameter(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL);
-                    if (exsl.AsValueString() == "Exterior") keyLccaProb = "Terrændæk";
+                    // The type's Function (Interior or Exterior); a type without it stays a deck.
+                    var exsl = ft.get_Parameter(BuiltInParameter.FUNCTION_PARAM);
+                    if (exsl?.AsValueString() == "Exterior") keyLccaProb = "Terrændæk";
                 }
             }
 

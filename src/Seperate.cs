@@ -1,24 +1,26 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Autodesk.Revit.UI;
 using Torlezo;
 
 internal class Seperate
 {
     /// <summary>
-    /// The HTTP client must be initialised before Splitter fetches the main JSON.
+    /// The HTTP client must be initialised before Splitter fetches the main JSON. The returned
+    /// task ends once the finishes have been moved.
     /// </summary>
-    public void FinishLayer(List<BygningsdeleKeynote> output)
+    public Task FinishLayer(List<BygningsdeleKeynote> output)
     {
         ApiHelper.InitializeClient();
-        Splitter(output);
+        return Splitter(output);
     }
 
     /// <summary>
-    /// Because this is async void, FinishLayer returns before the fetch finishes. Every exception,
-    /// including a layer id missing from the data, ends in the connection-error dialog.
+    /// A layer id missing from the data is left in its part. Every exception ends in the
+    /// connection-error dialog.
     /// </summary>
-    private async void Splitter(List<BygningsdeleKeynote> output)
+    private async Task Splitter(List<BygningsdeleKeynote> output)
     {
         try
         {
@@ -27,18 +29,20 @@ internal class Seperate
 
             foreach (var item in output)
             {
-                var finishSubList = new List<LayerList>();
                 // ToList takes a snapshot, which lets matching layers be removed from
                 // item.ListLayers inside this loop.
                 foreach (var u in item.ListLayers.ToList())
                 {
                     var index = info.Data.FindIndex(a => a.id == u.Url);
+                    if (index < 0) continue;
                     var cat = info.Data[index].category.name;
                     // Layers whose database category is "Overfladebehandling" are surface finishes
                     // and are moved out of the building part into entries of their own, which join
                     // the output after the loop.
                     if (cat == "Overfladebehandling")
                     {
+                        // Each finish layer gets an entry, and a list, of its own.
+                        var finishSubList = new List<LayerList>();
                         finishSubList.Add(new LayerList
                         {
                             Name = u.Name,

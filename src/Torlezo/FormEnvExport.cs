@@ -53,6 +53,8 @@ namespace Torlezo
             }
             else
             {
+                // The buttons stay off until this export is done, so a second click starts no second run.
+                btnExport.Enabled = btnExportGroup.Enabled = false;
                 var info = await  JsonFetch.LoadMainJson();
                 pBLoading.Visible = true;
                 lblProgress.Text = "0%";
@@ -146,8 +148,10 @@ namespace Torlezo
                 if (bygningsdel) {
 
                     JsonWrite.LcaBuildingPart(buildingList, txtBrowse.Text);
+                    // Each ticked part is a construction, and each group file a building part.
+                    countBuild = buildingList.Select(x => x.group).Distinct().Count();
                     TaskDialog.Show("Succes", 
-                    "Oprettet: "+ countBuild.ToString() +" Konstruktioner  \n Oprettet: "+ countKon.ToString() +" Bygningsdele  \n Fejl: "+ countFailed.ToString() +" Materialer fejlede \n Husk at KS din LCAByg"
+                    "Oprettet: "+ countKon.ToString() +" Konstruktioner  \n Oprettet: "+ countBuild.ToString() +" Bygningsdele  \n Fejl: "+ countFailed.ToString() +" Materialer fejlede \n Husk at KS din LCAByg"
                     );
                 }
                 if (!bygningsdel) TaskDialog.Show("Succes", "Oprettet: "+ countKon.ToString() +" Bygningsdele  \n Fejl: "+ countFailed.ToString() +" Materialer fejlede \n Husk at KS din LCAByg");
@@ -158,6 +162,7 @@ namespace Torlezo
             await Task.Delay(40);
             pBLoading.Visible = false;
             lblProgress.Visible = false; ;
+            btnExport.Enabled = btnExportGroup.Enabled = true;
 
 
 
@@ -181,6 +186,7 @@ namespace Torlezo
                 txtBrowse.Text = FBD.SelectedPath;
 
             }
+            FBD.Dispose();
         }
 
         private void objectListView1_SelectedIndexChanged(object sender, EventArgs e)

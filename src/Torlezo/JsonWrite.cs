@@ -174,13 +174,14 @@ namespace Torlezo
         }
         public static void LcaBuildingPart(List<ExportLcaList> lcaList, string docPath)
         {
-            Guid catGuid2 = Guid.Parse("069983d0-d08b-405b-b816-d28ca9648956");
             // One .lb5elm file is written per distinct group value, holding one element node plus
             // a construction node and edges for every part in that group.
             var group = lcaList.GroupBy(x => x.group);
 
             foreach (var cat in group)
             {
+                // Each group starts from the "Andet" id.
+                Guid catGuid2 = Guid.Parse("069983d0-d08b-405b-b816-d28ca9648956");
 
                 JArray array = new JArray();
 
@@ -194,7 +195,7 @@ namespace Torlezo
                 {
                     // All items in a group share the group value, so the first item's group is the
                     // grouping key. An unmatched name falls into the empty catch and leaves
-                    // catGuid2 unchanged.
+                    // catGuid2 at the "Andet" id.
                     var a = guidClassList().First(x => x.name == cat.First().group);
                     catGuid2 = a.id;
                 }

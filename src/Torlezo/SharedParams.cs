@@ -101,8 +101,9 @@ namespace Torlezo
 
                 GlobalParam.TorlezoSharedParam = true;
             }
-            catch
+            catch (Exception ex)
             {
+                TaskDialog.Show("Fejl", "Parametrene kunne ikke tilføjes: " + ex.Message);
             }
 
             finally

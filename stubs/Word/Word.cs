@@ -13,8 +13,16 @@ namespace Microsoft.Office.Interop.Word
 
     public class Application
     {
+        /// <summary>How many Word applications were started and not quit.</summary>
+        public static int Running;
+
+        public Application() { Running++; }
+
         public Documents Documents { get; } = new Documents();
         public bool Visible { get; set; }
+
+        /// <summary>Ends this Word; its documents close unsaved.</summary>
+        public void Quit(bool SaveChanges) { Running--; }
     }
 
     public class Documents

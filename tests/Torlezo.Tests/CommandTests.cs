@@ -84,6 +84,7 @@ namespace Torlezo.Tests
 
             Assert.Contains("Oprettet: 6 beskrivelser", printed);
             Assert.Equal(6, Directory.GetFiles(folder, "*.docx").Length);
+            Assert.Equal(0, Microsoft.Office.Interop.Word.Application.Running);
             var text = DocumentText(Path.Combine(folder, "21.01 Ydervæg tegl-beton 400.docx"));
             Assert.Contains("21.01 Ydervæg tegl-beton 400", text);
             Assert.Contains("Basis:\t\tMurværk:\t\tmassivt", text);

@@ -44,6 +44,12 @@ namespace Torlezo.Tests
             Assert.Equal(new[] { "1006", "1010", "1007" }, door.ListLayers.Select(l => l.Url));
             Assert.Equal(1.89, door.ListLayers[0].UnitArea, 2);
             Assert.Equal(6.0, door.ListLayers[0].UnitPerimeter, 2);
+
+            // A floor type whose Function is Exterior is a slab on ground.
+            GlobalParam.dcmt.GetElement(new Autodesk.Revit.DB.ElementId(110)).get_Parameter(Autodesk.Revit.DB.BuiltInParameter.FUNCTION_PARAM).Set("Exterior");
+            var again = new List<BygningsdeleKeynote>();
+            GetBuildingparts.GetTypes(GlobalParam.dcmt, again);
+            Assert.Equal("Terrændæk", again[2].LcaCat);
         }
 
         [Fact]
@@ -90,37 +96,32 @@ namespace Torlezo.Tests
             Assert.Equal(75.0, (double)walls[2].SelectToken("Edge[0].ElementToConstruction.amount"), 2);
             Assert.Equal(new[] { 1, 0.19, 0.15 }, Amounts(walls));
             Assert.True(File.Exists(Path.Combine(folder, "Vinduer, døre, glasfacader.lb5elm")));
+
+            // A group missing from the category list takes the "Andet" id, also after a known group.
+            JsonWrite.LcaBuildingPart(new[] { "Tage", "Vand" }.Select(g => new ExportLcaList { group = g, tName = g }).ToList(), folder);
+            var water = JArray.Parse(File.ReadAllText(Path.Combine(folder, "Vand.lb5elm")));
+            Assert.Equal("069983d0-d08b-405b-b816-d28ca9648956", (string)water[1].SelectToken("Edge[1]"));
         }
 
         [Fact]
         public void FinishLayerMovesTheSurfaceFinishesIntoEntriesOfTheirOwn()
         {
             var parts = SampleParts();
+            // A layer id that the database lacks stays in its part, and the rest go on.
+            parts[0].ListLayers.Insert(0, new LayerList { Url = "9999" });
             Ui.OnStaThread(() =>
             {
-                new Seperate().FinishLayer(parts);
+                var moving = new Seperate().FinishLayer(parts);
                 var watch = Stopwatch.StartNew();
-                while (parts.Count == 8 && watch.ElapsedMilliseconds < 10000) Application.DoEvents();
+                while (!moving.IsCompleted && watch.ElapsedMilliseconds < 10000) Application.DoEvents();
             });
 
             var finishes = parts.Skip(8).ToList();
             Assert.Equal(new[] { "Indervæg gips 100", "Indervæg gips 100", "Loft gips" }, finishes.Select(f => f.TName));
             Assert.All(finishes, f => Assert.Equal("Overfladebehandling", f.KeyGroup));
+            Assert.All(finishes, f => Assert.Equal("1005", Assert.Single(f.ListLayers).Url));
             Assert.Equal(new[] { "1004", "1002", "1004" }, parts[1].ListLayers.Select(l => l.Url));
-        }
-
-        [Fact]
-        public void FinishLayerWithAnIdMissingFromTheDataShowsTheConnectionError()
-        {
-            var parts = new List<BygningsdeleKeynote> { new BygningsdeleKeynote { ListLayers = new List<LayerList> { new LayerList { Url = "9999" } } } };
-            var printed = Ui.Run<Form>(() => new Form().ShowDialog(), "", form =>
-            {
-                new Seperate().FinishLayer(parts);
-                return Ui.Until(() => Ui.Output.ToString().Contains("[FEJL]"));
-            });
-
-            Assert.Contains("forbindelse til serveren", printed);
-            Assert.Single(parts);
+            Assert.Equal("9999", parts[0].ListLayers[0].Url);
         }
 
         [Fact]
