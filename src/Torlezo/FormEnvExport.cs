@@ -53,7 +53,8 @@ namespace Torlezo
             }
             else
             {
-                // The buttons stay off until this export is done, so a second click starts no second run.
+                // The buttons stay off until this export is done, so a second click starts no
+                // second run.
                 btnExport.Enabled = btnExportGroup.Enabled = false;
                 var info = await  JsonFetch.LoadMainJson();
                 pBLoading.Visible = true;
